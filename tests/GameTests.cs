@@ -165,7 +165,7 @@ public class GameTests : IDisposable {
 		Click("Main menu", "Yes");
 		Assert.True(InGarage());
 		Assert.False(admob.Admob.Instance().ready);
-		Assert.InRange(timeAd.timeAdmob, 119, 120);
+		Assert.InRange(timeAd.timeAdmob, 119, 119.99f);
 	}
 
 	[Fact]
