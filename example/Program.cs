@@ -103,9 +103,10 @@ public static class Program {
 				break;
 			case "velocity":
 				string[] v = rest.Split(' ');
+				Vector3 velocity = new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
 				foreach (GameObject o in Host.scene) {
 					Rigidbody body = o.GetComponent<Rigidbody>();
-					if (body != null) body.velocity = new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
+					if (body != null) body.velocity = velocity;
 				}
 				Frames(2);
 				break;
