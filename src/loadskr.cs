@@ -7,9 +7,7 @@ public class loadskr : MonoBehaviour {
 	public static bool loading;
 	public static int level;
 	void Start () {
-		// Leaving a race from the pause menu leaves timeScale at 0.
 		loading = false;
-		Time.timeScale = 1;
 	}
 	void Update () {
 		if(level != 0){

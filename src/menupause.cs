@@ -69,6 +69,7 @@ public class menupause : MonoBehaviour {
 						load = true;
 						Time.timeScale = 1; 
 					}else{
+						Time.timeScale = 1;
 						loadskr.level = 1;
 					}
 					
@@ -91,7 +92,7 @@ public class menupause : MonoBehaviour {
 		// the level loads without it.
 		if(load){
 			if(time>0){
-				time -= Time.deltaTime;
+				if(Event.current.type == EventType.Repaint) time -= Time.deltaTime;
 				GUI.Box(new Rect(0,0,Screen.width, Screen.height),"WAIT...");
 
 

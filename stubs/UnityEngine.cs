@@ -235,6 +235,14 @@ namespace UnityEngine {
 		public Rect rect;
 	}
 
+	public enum EventType { Repaint }
+
+	// The GUI event OnGUI handles: the host calls OnGUI once a frame, as its repaint.
+	public class Event {
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUI {
 		public static GUISkin skin;
 
