@@ -8,7 +8,7 @@ public class remake : MonoBehaviour {
 		// because each found object is destroyed at once.
 		for( GameObject b = GameObject.FindGameObjectWithTag ("stolb"); b != null; b = GameObject.FindGameObjectWithTag ("stolb")) {
 			
-			GameObject newLaser = Instantiate(a, b.transform.position, b.transform.rotation) as GameObject; 
+			Instantiate(a, b.transform.position, b.transform.rotation);
 			// Retagging as well as destroying keeps the next tag search from finding this object.
 			b.tag = "AI";
 			DestroyImmediate(b.gameObject);
