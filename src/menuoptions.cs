@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class menuoptions : MonoBehaviour {
 	public GUISkin customSkin;//кастомный скин
-	int wight;
+	int width;
 	int size;
 	/// <summary>
 	/// Static so other scripts, such as movenumbcar, can see whether this menu is open.
@@ -90,10 +90,10 @@ public class menuoptions : MonoBehaviour {
 
 	void OnGUI(){ 
 		// Sizes are recomputed only when the width changes, not every GUI pass.
-		if (Screen.width != wight){
+		if (Screen.width != width){
 			// Integer division first: a 1080 px screen gives 10*25 = 250, a 99 px screen gives 0.
 			size = (Screen.height/100)*25;
-			wight = Screen.width;
+			width = Screen.width;
 			customSkin.button.fontSize = Mathf.RoundToInt(size*0.25f);
 			customSkin.label.fontSize = Mathf.RoundToInt(size*0.25f);
 		}

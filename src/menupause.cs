@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class menupause : MonoBehaviour {
 	public GUISkin customSkin;//кастомный скин
-	int wight;
+	int width;
 	int size;
 	public static int onoff;//выбор кнопки (0 норм, 1 пауза, 2 вы уверены, )
 	public GameObject Player1;
@@ -32,9 +32,9 @@ public class menupause : MonoBehaviour {
 
 	void OnGUI(){
 
-		if (Screen.width != wight){
+		if (Screen.width != width){
 			size = (Screen.height/100)*25;
-			wight = Screen.width;
+			width = Screen.width;
 			customSkin.button.fontSize = Mathf.RoundToInt(size * 0.25f);
 			customSkin.label.fontSize = Mathf.RoundToInt(size * 0.25f);
 		}

@@ -6,7 +6,7 @@ using UnityEngine;
 public class movenumbcar : MonoBehaviour {
 	public int numb;
 	public GUISkin customSkin;//кастомный скин
-	int wight;
+	int width;
 	int size;
 	void Start () {
 	}
@@ -15,9 +15,9 @@ public class movenumbcar : MonoBehaviour {
 		spawn.numbcar = numb;
 	}
 	void OnGUI(){ 
-		if (Screen.width != wight){
+		if (Screen.width != width){
 			size = (Screen.height/100)*25;
-			wight = Screen.width;
+			width = Screen.width;
 		}
 		
 		GUI.skin = customSkin;
