@@ -46,10 +46,8 @@ public class menuoptions : MonoBehaviour {
 			if(File.Exists(Application.persistentDataPath + "/option.n4e")){
 				File.Delete(Application.persistentDataPath + "/option.n4e");
 			}
-			FileStream filee;
 			// Create then close before opening the writer, so the file exists empty.
-			filee =File.Create(Application.persistentDataPath + "/option.n4e");
-			filee.Close();
+			File.Create(Application.persistentDataPath + "/option.n4e").Close();
 			StreamWriter file = new StreamWriter(Application.persistentDataPath + "/option.n4e");
 			// Order is fixed: quality, reflection, language, bots, control option; every reader
 			// below uses the same order.
